@@ -56,6 +56,10 @@ namespace Controls.FileManage
                 // After showing the error, control falls through and the method returns null.
                 MessageBox.Show(e.Message);
             }
+            finally
+            {
+                openFileDialog.Dispose();//释放文件对话框
+            }
             #endregion
 
             // Every path that does not return the bytes ends here: a cancelled dialog, a file that
